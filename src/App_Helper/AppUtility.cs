@@ -1,5 +1,3 @@
-using ApiHelper;
-using Microsoft.Runtime.CompilerServices;
 using MiniERP.Models;
 using Newtonsoft.Json;
 using System;
@@ -129,7 +127,7 @@ namespace MiniERP.App_Helper
                     error.ExceptionType = responseMessage.ExceptionType;
                     error.ExceptionMessage = responseMessage.ExceptionMessage;
                     error.StackTrace = responseMessage.StackTrace;
-                    Task<System.Net.Http.HttpResponseMessage> s = ApiHelper.ApiHelper.PostAsync<Error>(error, "api/Logs/CreateError", false);
+                    Task<System.Net.Http.HttpResponseMessage> s = ApiHelper.PostAsync<Error>(error, "api/Logs/CreateError", false);
                     await s;
                 }
                 catch

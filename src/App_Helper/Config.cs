@@ -1,4 +1,3 @@
-using Microsoft.Runtime.CompilerServices;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

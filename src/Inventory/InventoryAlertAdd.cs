@@ -60,9 +60,9 @@ namespace MiniERP.Inventory
         // 绑定库存预警
         private async void BindInventoryAlert()
         {
-            // Only the first item's existing setting is loaded, so with several items the fields
-            // show that item's values.
-            var list = await ApiHelper.GetAsync<List<InventoryAlert>>($"api/Inventories/GetAlert?itemId={this.ItemList[0]}&warehouseId={0}", false);
+            // Only the first item's existing setting in the selected warehouse is loaded, so with
+            // several items the fields show that item's values.
+            var list = await ApiHelper.GetAsync<List<InventoryAlert>>($"api/Inventories/GetAlert?itemId={this.ItemList[0]}&warehouseId={(this.comboWarehouse.SelectedItem as Warehouse)?.WarehouseId ?? 0}", false);
             // When nothing is returned, the fields keep whatever they already hold.
             if (list.Count > 0)
             {

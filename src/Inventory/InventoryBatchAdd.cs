@@ -33,7 +33,7 @@ namespace MiniERP.Inventory
         {
             BindWarehouse();
             BindRelatedParty();
-            comboInventoryType.BindConfigValue(Config.Instance.InventoryTypeList, true, string.Empty);
+            comboInventoryType.BindConfigValue(MiniERP.App_Helper.Config.Instance.InventoryTypeList, true, string.Empty);
             OnSearchFocus();
         }
 
@@ -535,7 +535,7 @@ namespace MiniERP.Inventory
 
         private void btnItemMaintain_Click(object sender, EventArgs e)
         {
-            ItemMaintain itemMaintain = new ItemMaintain();
+            ItemSearch itemMaintain = new ItemSearch { IsDoubleClickClose = true };
             AppUtility.FormShowDialog(itemMaintain, FormStartPosition.CenterParent);
             if (itemMaintain.SelectedItem != null)
             {

@@ -2,7 +2,6 @@ namespace MiniERP.SalesOrder
 {
     using Extensions.HttpClientExtensions;
     using MiniControls;
-    using MiniControls.DataControl;
     using MiniERP.App_Helper;
     using MiniERP.Controls;
     using MiniERP.Models;
