@@ -165,8 +165,10 @@ app.MapGet("api/SalesRefund/Get", (DateTime begin, DateTime end, bool includeDet
 app.MapGet("api/SalesRefund/Delete/{id:int}", (int id) =>
     db.SalesRefunds.RemoveAll(x => x.RefundId == id) == 0 ? Fail(404, "退货单不存在。") : Done("删除成功"));
 
+// A 15-character serial code also finds the item whose barcode it starts with (a phone's IMEI
+// starts with its model's 8-digit code, which stock-in takes as a new item's barcode).
 app.MapGet("api/Items/GetItemBase", (string search) =>
-    db.Items.Where(i => Matches(i, search)).Select(i =>
+    db.Items.Where(i => Matches(i, search) || (search.Length == 15 && !string.IsNullOrEmpty(i.Barcode) && search.StartsWith(i.Barcode))).Select(i =>
     {
         ItemBase item = Copy<ItemBase>(i);
         item.AvailableQty = Stock(i.ItemId, 0);

@@ -58,14 +58,33 @@ namespace MiniERP.Tests
             context.Post(_ =>
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList()) form.Close();
+                // Closed dialogs are disposed here, not by a finalizer on another thread.
+                foreach (Form form in handled) form.Dispose();
+                handled.Clear();
                 Messages.Clear();
                 Answer = DialogResult.Yes;
                 OnDialog = null;
-                task = body();
+                task = Settle(body);
                 task.ContinueWith(t => done.Set());
             }, null);
             if (!done.Wait(TimeSpan.FromSeconds(40))) throw new TimeoutException("the test did not finish");
             task.GetAwaiter().GetResult();
+        }
+
+        /// <summary>
+        /// Lets what the screens started settle (InventoryBatchAdd focuses its search box from a
+        /// thread after 100 ms) before the next test closes them.
+        /// </summary>
+        private static async Task Settle(Func<Task> body)
+        {
+            try
+            {
+                await body();
+            }
+            finally
+            {
+                await Task.Delay(300);
+            }
         }
 
         private static void AnswerDialogs()
@@ -79,7 +98,8 @@ namespace MiniERP.Tests
                     Messages.Add((string)text.GetValue(form));
                     form.DialogResult = Answer;
                 }
-                else if (OnDialog != null) OnDialog(form);
+                // Posted, so that a message box the handler opens is answered by a later tick.
+                else if (OnDialog != null) context.Post(_ => OnDialog(form), null);
                 else form.DialogResult = DialogResult.Cancel;
             }
         }
