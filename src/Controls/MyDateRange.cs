@@ -63,6 +63,15 @@ namespace MiniERP.Controls
             get { return EndDate.HasValue ? EndDate.Value.ToString("yyyy-MM-dd") : string.Empty; }
         }
 
+        protected override void OnLayout(LayoutEventArgs e)
+        {
+            base.OnLayout(e);
+            // The two pickers share the width beside the check box.
+            dateBegin.Width = dateEnd.Width = (Width - 25) / 2;
+            label1.Left = dateBegin.Right;
+            dateEnd.Left = label1.Right;
+        }
+
         private void UpdateEnabled()
         {
             dateBegin.Enabled = InForce;
@@ -86,7 +95,8 @@ namespace MiniERP.Controls
             // 
             // dateBegin
             // 
-            this.dateBegin.Format = DateTimePickerFormat.Short;
+            this.dateBegin.CustomFormat = "yyyy-MM-dd";
+            this.dateBegin.Format = DateTimePickerFormat.Custom;
             this.dateBegin.Location = new Point(17, 1);
             this.dateBegin.Name = "dateBegin";
             this.dateBegin.Size = new Size(82, 21);
@@ -100,7 +110,8 @@ namespace MiniERP.Controls
             // 
             // dateEnd
             // 
-            this.dateEnd.Format = DateTimePickerFormat.Short;
+            this.dateEnd.CustomFormat = "yyyy-MM-dd";
+            this.dateEnd.Format = DateTimePickerFormat.Custom;
             this.dateEnd.Location = new Point(107, 1);
             this.dateEnd.Name = "dateEnd";
             this.dateEnd.Size = new Size(82, 21);

@@ -86,6 +86,7 @@ namespace MiniERP.SalesOrder
             this.ColumnTotalMargin = CreateColumn("TotalMargin", "毛利", 70);
             this.ColumnSellerName = CreateColumn("SellerName", "业务员", 70);
             this.ColumnMemo = CreateColumn("Memo", "备注", 150);
+            this.ColumnOrderDate.DefaultCellStyle.Format = "yyyy-MM-dd";
             this.panelSearch.SuspendLayout();
             ((ISupportInitialize)(this.dataGridView1)).BeginInit();
             this.SuspendLayout();
