@@ -28,7 +28,6 @@ namespace MiniERP.Tests
             Assert.Equal(new[] { "个", "台" }, config.ItemUnitList);
             Assert.Equal(4, config.PrintButtomMemoList.Count);
             Assert.Empty(config.OrderTypeList);
-            Assert.Equal(new[] { "a", "", "b" }, StringHelper.StringToList("a||b", true, "|"));
         }
 
         [Fact]

@@ -269,9 +269,9 @@ namespace MiniERP.Tests
                 var today = DateTime.Today;
                 Assert.Equal(2, await search(today.AddDays(-1), today, "AS001"));
                 Assert.Equal(1, await search(today, today, "AS00"));
+                Assert.Equal("已完成", grid.Rows[0].Cells["ColumnStatus"].Value);
                 Assert.Equal(2, await search(today, today.AddDays(1), ""));
                 Assert.Equal(0, await search(today.AddDays(-1), today, "AS002"));
-                Assert.Equal("已完成", grid.Rows.Count == 0 && await search(today, today, "AS001") == 1 ? grid.Rows[0].Cells["ColumnStatus"].Value : null);
             });
         }
 
