@@ -14,7 +14,7 @@ dotnet stubs/ApiServer/bin/Debug/net10.0/ApiServer.dll --urls "http://127.0.0.1:
 server=$!
 Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3> "$work/display" 2> /dev/null &
 xvfb=$!
-trap 'kill $server $xvfb 2>/dev/null || true' EXIT
+trap 'kill $server $xvfb 2>/dev/null; wait $xvfb 2>/dev/null || true' EXIT
 until [ -s "$work/display" ]; do sleep 0.1; done
 export DISPLAY=":$(cat "$work/display")"
 until (echo > "/dev/tcp/127.0.0.1/$port") 2>/dev/null; do sleep 0.2; done
