@@ -128,7 +128,8 @@ namespace MiniERP.Item
 
         private void BindItems()
         {
-            var list = items.Where(x => SelectedInventory == "有库存" ? x.AvailableQty > 0 : SelectedInventory != "无库存" || x.AvailableQty <= 0).ToList();
+            var list = items.Where(x => SelectedInventory == "有库存" ? x.AvailableQty > 0
+                : SelectedInventory == "无库存" ? x.AvailableQty <= 0 : true).ToList();
             dataGridView1.DataSource = new BindingCollection<Models.Item>(list);
             StatusText = string.Format("共{0}种商品", list.Count);
             var form = FindForm() as FormBase;
