@@ -22,5 +22,13 @@ namespace MiniERP
                 NotifyHelper.ChangedBaseStatus(this, new NotifyHelper.MessageEventArgs(value));
             }
         }
+
+        /// <summary>
+        /// 只读的表格文本列，名称为 "Column" 加绑定的属性名
+        /// </summary>
+        protected static DataGridViewTextBoxColumn CreateColumn(string name, string headerText, int width)
+        {
+            return new DataGridViewTextBoxColumn { Name = "Column" + name, DataPropertyName = name, HeaderText = headerText, Width = width, ReadOnly = true };
+        }
     }
 }

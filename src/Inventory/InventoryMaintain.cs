@@ -45,10 +45,6 @@ namespace MiniERP.Inventory
             }
         }
 
-        private static DataGridViewTextBoxColumn CreateColumn(string name, string headerText, int width)
-        {
-            return new DataGridViewTextBoxColumn { Name = "Column" + name, DataPropertyName = name, HeaderText = headerText, Width = width };
-        }
 
         private void InitializeComponent()
         {

@@ -64,10 +64,6 @@ namespace MiniERP.SalesOrder
             }
         }
 
-        private static DataGridViewTextBoxColumn CreateColumn(string name, string headerText, int width)
-        {
-            return new DataGridViewTextBoxColumn { Name = "Column" + name, DataPropertyName = name, HeaderText = headerText, Width = width, ReadOnly = true };
-        }
 
         private void InitializeComponent()
         {

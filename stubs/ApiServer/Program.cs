@@ -16,6 +16,7 @@ var db = JsonSerializer.Deserialize<Store>(File.ReadAllText(dataFile), json);
 var gate = new SemaphoreSlim(1);
 
 T Copy<T>(T value) => JsonSerializer.Deserialize<T>(JsonSerializer.Serialize(value));
+int NextId(IEnumerable<int> ids) => ids.DefaultIfEmpty().Max() + 1;
 IResult Fail(int status, string message) => Results.Json(new { Message = message }, statusCode: status);
 IResult Done(string message) => Results.Json(message);
 bool OnDays(DateTime time, DateTime begin, DateTime end) =>
@@ -83,7 +84,7 @@ app.MapGet("api/Warehouses/Get", () => db.Warehouses.OrderBy(x => x.DisplayOrder
 app.MapPost("api/Warehouses/Create", (Warehouse warehouse) =>
 {
     if (string.IsNullOrWhiteSpace(warehouse.WarehouseName)) return Fail(400, "仓库名称不能为空。");
-    warehouse.WarehouseId = db.Warehouses.Select(x => x.WarehouseId).DefaultIfEmpty().Max() + 1;
+    warehouse.WarehouseId = NextId(db.Warehouses.Select(x => x.WarehouseId));
     db.Warehouses.Add(warehouse);
     return Done("添加成功");
 });
@@ -92,7 +93,7 @@ app.MapGet("api/RelatedParties/Get", () => db.RelatedParties.OrderBy(x => x.Disp
 app.MapPost("api/RelatedParties/Create", (RelatedParty party) =>
 {
     if (string.IsNullOrWhiteSpace(party.RelatedPartyName)) return Fail(400, "供应商名称不能为空。");
-    party.RelatedPartyId = db.RelatedParties.Select(x => x.RelatedPartyId).DefaultIfEmpty().Max() + 1;
+    party.RelatedPartyId = NextId(db.RelatedParties.Select(x => x.RelatedPartyId));
     db.RelatedParties.Add(party);
     return Done("添加成功");
 });
@@ -105,7 +106,7 @@ app.MapGet("api/CustomerType/Get/{id:int}", (int id) =>
 });
 app.MapPost("api/CustomerType/Create", (CustomerType type) =>
 {
-    type.CustomerTypeId = db.CustomerTypes.Select(x => x.CustomerTypeId).DefaultIfEmpty().Max() + 1;
+    type.CustomerTypeId = NextId(db.CustomerTypes.Select(x => x.CustomerTypeId));
     db.CustomerTypes.Add(type);
     return Done("添加成功");
 });
@@ -213,7 +214,7 @@ app.MapPost("api/Inventories/CreateBatch", (List<MiniERP.Models.Inventory> list)
             inventory.AvailableQty--;
         }
         if (inventory.InQty <= 0) continue;
-        inventory.InventoryId = db.Inventories.Select(x => x.InventoryId).DefaultIfEmpty().Max() + 1;
+        inventory.InventoryId = NextId(db.Inventories.Select(x => x.InventoryId));
         db.Inventories.Add(inventory);
         db.TransferLogs.Add(new InventoryTransferLog
         {
@@ -250,7 +251,7 @@ app.MapPost("api/Inventories/CreateAlert", (List<InventoryAlert> list) =>
     foreach (var alert in list)
     {
         db.InventoryAlerts.RemoveAll(x => x.ItemId == alert.ItemId && x.WarehouseId == alert.WarehouseId);
-        alert.AlertId = db.InventoryAlerts.Select(x => x.AlertId).DefaultIfEmpty().Max() + 1;
+        alert.AlertId = NextId(db.InventoryAlerts.Select(x => x.AlertId));
         db.InventoryAlerts.Add(alert);
     }
     return Done("保存成功");
