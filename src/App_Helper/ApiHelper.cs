@@ -96,10 +96,11 @@ namespace MiniERP.App_Helper
             {
                 return await Client.SendAsync(request);
             }
-            catch (HttpRequestException ex) when (ex.InnerException is WebException)
+            catch (HttpRequestException ex)
             {
-                // AppUtility.MessageBoxError shows the network text only for a WebException.
-                throw ex.InnerException;
+                // AppUtility.MessageBoxError shows the network text only for a WebException; under
+                // Mono the handler wraps a SocketException instead of one.
+                throw new WebException(ex.Message, ex);
             }
             finally
             {

@@ -1,4 +1,4 @@
-// The stand-in of MiniERP's web API server: it serves the calls of shared/api.md on data held in
+// The stand-in of MiniERP's web API server: it serves the client's api/ calls on data held in
 // memory, loaded at start from data.json beside it (or the file given with --data FILE), and
 // writes nothing back.
 using System.Text;

@@ -364,7 +364,12 @@ namespace MiniERP.Tests
                 await Ui.SignIn();
                 var log = AppUtility.ErrorLogPath;
                 File.Delete(log);
-                AppUtility.MessageBoxError(new WebException("连接被拒绝"));
+                // A port that was free a moment ago: nothing listens on it.
+                var listener = new System.Net.Sockets.TcpListener(IPAddress.Loopback, 0);
+                listener.Start();
+                listener.Stop();
+                var lost = await Assert.ThrowsAsync<WebException>(() => ApiHelper.GetAsync<string>("http://" + listener.LocalEndpoint + "/api/Configs/Get"));
+                AppUtility.MessageBoxError(lost);
                 Assert.Equal("网络连接异常，请稍后再试。", Ui.Messages.Single());
                 Assert.False(File.Exists(log));
 
