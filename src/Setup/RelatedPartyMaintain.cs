@@ -105,12 +105,12 @@ namespace MiniERP.Setup
         {
             this.splitContainer1 = new SplitContainer();
             this.dataGridView1 = new DataGridView();
-            this.ColumnRelatedPartyId = new DataGridViewTextBoxColumn();
-            this.ColumnRelatedPartyName = new DataGridViewTextBoxColumn();
-            this.ColumnShortName = new DataGridViewTextBoxColumn();
-            this.ColumnContactPerson = new DataGridViewTextBoxColumn();
-            this.ColumnContactInfo = new DataGridViewTextBoxColumn();
-            this.ColumnAddress = new DataGridViewTextBoxColumn();
+            this.ColumnRelatedPartyId = CreateColumn("RelatedPartyId", "编号", 60);
+            this.ColumnRelatedPartyName = CreateColumn("RelatedPartyName", "供应商名称", 150);
+            this.ColumnShortName = CreateColumn("ShortName", "简称", 100);
+            this.ColumnContactPerson = CreateColumn("ContactPerson", "联系人", 100);
+            this.ColumnContactInfo = CreateColumn("ContactInfo", "联系方式", 100);
+            this.ColumnAddress = CreateColumn("Address", "地址", 180);
             this.label1 = new Label();
             this.txtRelatedPartyName = new TextBox();
             this.label2 = new Label();
@@ -171,45 +171,6 @@ namespace MiniERP.Setup
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            // 
-            // ColumnRelatedPartyId
-            // 
-            this.ColumnRelatedPartyId.DataPropertyName = "RelatedPartyId";
-            this.ColumnRelatedPartyId.HeaderText = "编号";
-            this.ColumnRelatedPartyId.Name = "ColumnRelatedPartyId";
-            this.ColumnRelatedPartyId.Width = 60;
-            // 
-            // ColumnRelatedPartyName
-            // 
-            this.ColumnRelatedPartyName.DataPropertyName = "RelatedPartyName";
-            this.ColumnRelatedPartyName.HeaderText = "供应商名称";
-            this.ColumnRelatedPartyName.Name = "ColumnRelatedPartyName";
-            this.ColumnRelatedPartyName.Width = 150;
-            // 
-            // ColumnShortName
-            // 
-            this.ColumnShortName.DataPropertyName = "ShortName";
-            this.ColumnShortName.HeaderText = "简称";
-            this.ColumnShortName.Name = "ColumnShortName";
-            // 
-            // ColumnContactPerson
-            // 
-            this.ColumnContactPerson.DataPropertyName = "ContactPerson";
-            this.ColumnContactPerson.HeaderText = "联系人";
-            this.ColumnContactPerson.Name = "ColumnContactPerson";
-            // 
-            // ColumnContactInfo
-            // 
-            this.ColumnContactInfo.DataPropertyName = "ContactInfo";
-            this.ColumnContactInfo.HeaderText = "联系方式";
-            this.ColumnContactInfo.Name = "ColumnContactInfo";
-            // 
-            // ColumnAddress
-            // 
-            this.ColumnAddress.DataPropertyName = "Address";
-            this.ColumnAddress.HeaderText = "地址";
-            this.ColumnAddress.Name = "ColumnAddress";
-            this.ColumnAddress.Width = 180;
             // 
             // label1
             // 

@@ -102,11 +102,11 @@ namespace MiniERP.Setup
         {
             this.splitContainer1 = new SplitContainer();
             this.dataGridView1 = new DataGridView();
-            this.ColumnWarehouseId = new DataGridViewTextBoxColumn();
-            this.ColumnWarehouseName = new DataGridViewTextBoxColumn();
-            this.ColumnDirector = new DataGridViewTextBoxColumn();
-            this.ColumnDisplayOrder = new DataGridViewTextBoxColumn();
-            this.ColumnMemo = new DataGridViewTextBoxColumn();
+            this.ColumnWarehouseId = CreateColumn("WarehouseId", "编号", 60);
+            this.ColumnWarehouseName = CreateColumn("WarehouseName", "仓库名称", 120);
+            this.ColumnDirector = CreateColumn("Director", "负责人", 100);
+            this.ColumnDisplayOrder = CreateColumn("DisplayOrder", "显示顺序", 70);
+            this.ColumnMemo = CreateColumn("Memo", "备注", 180);
             this.label1 = new Label();
             this.txtWarehouseName = new TextBox();
             this.label2 = new Label();
@@ -158,40 +158,6 @@ namespace MiniERP.Setup
             this.dataGridView1.ReadOnly = true;
             this.dataGridView1.RowHeadersVisible = false;
             this.dataGridView1.SelectionMode = DataGridViewSelectionMode.FullRowSelect;
-            // 
-            // ColumnWarehouseId
-            // 
-            this.ColumnWarehouseId.DataPropertyName = "WarehouseId";
-            this.ColumnWarehouseId.HeaderText = "编号";
-            this.ColumnWarehouseId.Name = "ColumnWarehouseId";
-            this.ColumnWarehouseId.Width = 60;
-            // 
-            // ColumnWarehouseName
-            // 
-            this.ColumnWarehouseName.DataPropertyName = "WarehouseName";
-            this.ColumnWarehouseName.HeaderText = "仓库名称";
-            this.ColumnWarehouseName.Name = "ColumnWarehouseName";
-            this.ColumnWarehouseName.Width = 120;
-            // 
-            // ColumnDirector
-            // 
-            this.ColumnDirector.DataPropertyName = "Director";
-            this.ColumnDirector.HeaderText = "负责人";
-            this.ColumnDirector.Name = "ColumnDirector";
-            // 
-            // ColumnDisplayOrder
-            // 
-            this.ColumnDisplayOrder.DataPropertyName = "DisplayOrder";
-            this.ColumnDisplayOrder.HeaderText = "显示顺序";
-            this.ColumnDisplayOrder.Name = "ColumnDisplayOrder";
-            this.ColumnDisplayOrder.Width = 70;
-            // 
-            // ColumnMemo
-            // 
-            this.ColumnMemo.DataPropertyName = "Memo";
-            this.ColumnMemo.HeaderText = "备注";
-            this.ColumnMemo.Name = "ColumnMemo";
-            this.ColumnMemo.Width = 180;
             // 
             // label1
             // 
