@@ -66,9 +66,14 @@ namespace MiniERP.Account
         {
             try
             {
-                String url = string.Format("api/Users/UpdatePassword?oldPassword={0}&newPassword={1}", oldPassword,
-                                           newPassword);
-                var password = await ApiHelper.GetAsync<String>(url, false);
+                // The hashes go in the request body, so they stay out of server and proxy logs.
+                var response = await ApiHelper.PostAsync(new { oldPassword, newPassword }, "api/Users/UpdatePassword", false);
+                if (!response.IsSuccessStatusCode)
+                {
+                    ApiHelper.MessageBox(response);
+                    return;
+                }
+                var password = await ApiHelper.GetResponseMessage<String>(response);
                 // A null or empty reply means the change was refused. The dialog stays open so the
                 // user can try again.
                 if (String.IsNullOrEmpty(password))

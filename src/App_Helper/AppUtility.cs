@@ -196,6 +196,26 @@ namespace MiniERP.App_Helper
             {
                 return false;
             }
+            // A list's indexer can't be read without an index, so lists are compared item by
+            // item; strings and values with Equals, other items by their properties.
+            if (oneT is System.Collections.IList)
+            {
+                var list1 = (System.Collections.IList)oneT;
+                var list2 = (System.Collections.IList)twoT;
+                if (list1.Count != list2.Count)
+                {
+                    return false;
+                }
+                for (int i = 0; i < list1.Count; i++)
+                {
+                    bool plain = list1[i] is string || list1[i] is ValueType;
+                    if (plain ? !Equals(list1[i], list2[i]) : !CompareType(list1[i], list2[i]))
+                    {
+                        return false;
+                    }
+                }
+                return true;
+            }
             System.Reflection.PropertyInfo[] props1 = type1.GetProperties();
             System.Reflection.PropertyInfo[] props2 = type2.GetProperties();
          

@@ -406,7 +406,7 @@ namespace MiniERP.App_Helper
         /// <summary>
         /// 保存配置
         /// </summary>
-        public void Save()
+        public async Task Save()
         {
             //保存结果到settings
             List<MiniERP.Models.Config> propertyList = new List<Models.Config>();
@@ -463,7 +463,7 @@ namespace MiniERP.App_Helper
             }
 
             //保存结果到settings 并持久化到数据库
-            SetSettings(propertyList);
+            await SetSettings(propertyList);
             //触发变更事件
             OnChanged();
         }
@@ -482,7 +482,7 @@ namespace MiniERP.App_Helper
         /// 保存系统配置到服务器上
         /// </summary>
         /// <param name="list"></param>
-        private async void SetSettings(List<MiniERP.Models.Config> list)
+        private async Task SetSettings(List<MiniERP.Models.Config> list)
         {
             // Save always passes a built list, so this check never fires from there.
             if (list == null)
@@ -490,8 +490,9 @@ namespace MiniERP.App_Helper
                 throw new ArgumentNullException("settings");
             }
 
-            //保存到数据库中
-            await ApiHelper.PostAsync<List<MiniERP.Models.Config>>(list, "api/Configs/BatchUpdate", false);
+            //保存到数据库中，失败时抛给 Save 的调用者
+            var response = await ApiHelper.PostAsync<List<MiniERP.Models.Config>>(list, "api/Configs/BatchUpdate", false);
+            response.EnsureSuccessStatusCode();
         }
 
         private IDictionary<string, PropertyInfo> GetSettingsTypePropertyDict()

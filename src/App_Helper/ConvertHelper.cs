@@ -25,9 +25,9 @@ namespace MiniERP.App_Helper
         /// <returns></returns>
         public static String ToSqliteDateTime(DateTime dateTime)
         {
-            // Uses the current culture's calendar and separators but no time-zone marker;
+            // Uses the invariant culture's calendar and separators but no time-zone marker;
             // 2024-03-05 14:07:09 becomes "2024-03-05 14:07:09".
-            return dateTime.ToString("yyyy-MM-dd HH:mm:ss");
+            return dateTime.ToString("yyyy-MM-dd HH:mm:ss", System.Globalization.CultureInfo.InvariantCulture);
         }
     }
 }

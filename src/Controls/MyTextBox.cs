@@ -77,10 +77,11 @@ namespace MiniERP.Controls
             switch (this.Format)
             {
                 case FormatType.Date:
-                    // Any eight characters are split as 4-2-2, e.g. "20240115" becomes
-                    // "2024-01-15". The digits are not checked, and assigning Text also runs the
-                    // setter's reformatting.
-                    if (this.Text.Length == 8)
+                    // Eight characters that are not yet a date are split as 4-2-2, e.g. "20240115"
+                    // becomes "2024-01-15", while "2024-1-5" is left as it is. Assigning Text also
+                    // runs the setter's reformatting.
+                    DateTime date;
+                    if (this.Text.Length == 8 && !DateTime.TryParse(s, out date))
                     {
                         this.Text = s.Substring(0, 4) + "-" + s.Substring(4, 2) + "-" + s.Substring(6);
                     }

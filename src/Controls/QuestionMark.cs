@@ -25,6 +25,15 @@ namespace MiniERP.Controls
             tip.Show(ToolTip, this);
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                tip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         public string ToolTip
         {
             get { return toolTip; }

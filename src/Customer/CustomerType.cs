@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Drawing;
 using System.Net.Http;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using MiniERP.App_Helper;
 using MiniERP.Controls;
@@ -48,16 +49,16 @@ namespace MiniERP.Customer
         {
             dataGridView1.AutoGenerateColumns = false;
 
-            BindCustomerType();
             // Submit stays disabled until the first list request finishes. The finally block
             // re-enables it even when the request fails.
             btnSubmit.Enabled = false;
+            _ = BindCustomerType();
 
             // Starts in add mode with a default of 100, meaning no discount.
             btnReset_Click(null, null);
         }
 
-        async void BindCustomerType()
+        async Task BindCustomerType()
         {
             try
             {
@@ -155,7 +156,7 @@ namespace MiniERP.Customer
                 {
                     index = dataGridView1.SelectedRows[0].Cells[0].RowIndex;
                 }
-                BindCustomerType();
+                await BindCustomerType();
                 if (dataGridView1.Rows.Count > index)
                 {
                     dataGridView1.Rows[index].Selected = true;
@@ -230,7 +231,7 @@ namespace MiniERP.Customer
                 #region 套路一：压根就想禁用按钮，请在入口添加 btnDelete.Enabled = false;  在finally语句块里面 btnDelete.Enabled = true;在需要确认后执行的语句添加return语句。
 
                 // The button stays disabled while the delete request runs, which blocks a second
-                // click. Both success and failure end up re-enabling it in the finally block.
+                // click. A failure re-enables it in the finally block; a success leaves add mode.
                 btnDelete.Enabled = false;
 
                 try
@@ -239,7 +240,10 @@ namespace MiniERP.Customer
                         ApiHelper.GetAsync<string>(string.Format("api/CustomerType/Delete/{0}",
                                                          txtCustomerTypeName.Tag));
                     AppUtility.MessageBoxInformation("删除成功！");
-                    BindCustomerType();
+                    // The deleted record can no longer be updated or deleted, so the form goes
+                    // back to add mode.
+                    btnReset_Click(null, null);
+                    await BindCustomerType();
                 }
                 catch (Exception ex)
                 {
@@ -251,7 +255,7 @@ namespace MiniERP.Customer
                 finally
                 {
 
-                    btnDelete.Enabled = true;
+                    btnDelete.Enabled = !isAdd;
                 }
 
                 #endregion

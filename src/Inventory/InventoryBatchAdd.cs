@@ -176,10 +176,10 @@ namespace MiniERP.Inventory
                 string memo;
                 OrderDetailSetup orderDetailSetup;
                 // A remembered setup is reused silently, so the same quantity, price and memo
-                // apply to each later add of this item.
+                // apply to each later add of this item; a serial-coded row still gets quantity 1.
                 if (DictOrderDetailSetup.TryGetValue(itemBase.ItemId, out orderDetailSetup))
                 {
-                    quantity = orderDetailSetup.Quantity;
+                    quantity = string.IsNullOrWhiteSpace(identityCode) ? orderDetailSetup.Quantity : 1;
                     price = orderDetailSetup.Price;
                     memo = orderDetailSetup.Memo;
                 }
@@ -280,11 +280,18 @@ namespace MiniERP.Inventory
             new Thread(new ThreadStart(() =>
             {
                 Thread.Sleep(100);
-                this.Invoke(new MethodInvoker(() =>
+                try
                 {
-                    this.txtSearch.Focus();
-                    this.txtSearch.SelectAll();
-                }));
+                    this.Invoke(new MethodInvoker(() =>
+                    {
+                        this.txtSearch.Focus();
+                        this.txtSearch.SelectAll();
+                    }));
+                }
+                catch (Exception) when (this.IsDisposed || !this.IsHandleCreated)
+                {
+                    // The form was closed during the delay, so there is nothing left to focus.
+                }
             })) { IsBackground = true }.Start();
         }
 
@@ -315,6 +322,8 @@ namespace MiniERP.Inventory
         {
             if (e.Button != MouseButtons.Right) { return; }
             DataGridView.HitTestInfo info = this.dgInventoryDetail.HitTest(e.X, e.Y);
+            // The menu of the previous right-click is released before it is replaced.
+            this.dgInventoryDetail.ContextMenuStrip?.Dispose();
             if (info.Type == DataGridViewHitTestType.Cell)
             {
                 this.dgInventoryDetail.CurrentRow.Selected = false;
@@ -437,7 +446,9 @@ namespace MiniERP.Inventory
                             }
                         }
                         //遍历找出之前是否也添加过价格一样的商品
-                        Models.Inventory existItemInventory = inventoryListAdded.SingleOrDefault(x => x.UnitCost == price);
+                        // Only a serial-coded record takes the row; rows without a serial code
+                        // stay records of their own.
+                        Models.Inventory existItemInventory = inventoryListAdded.SingleOrDefault(x => x.UnitCost == price && x.Identities.Count > 0);
                         if (existItemInventory != null)
                         {
                             // This folds the row into the existing record. Serial rows have
@@ -479,8 +490,8 @@ namespace MiniERP.Inventory
                 {
                     var Skipped = await ApiHelper.GetResponseMessage<List<string>>(response);
 
-                    // The page is cleared only when nothing was skipped. Otherwise the rows stay
-                    // on screen after the skipped codes are reported.
+                    // The page is cleared only when nothing was skipped. Otherwise only the rows
+                    // of the skipped codes stay on screen, since the rest were inserted.
                     if (Skipped.Count == 0)
                     {
                         AppUtility.MessageBoxInformation($"添加成功！");
@@ -495,6 +506,11 @@ namespace MiniERP.Inventory
                             stringBuilder.AppendLine(item);
                         }
                         AppUtility.MessageBoxInformation($"下面串号已存在，不能重复插入，其余已插入成功！{Environment.NewLine}{stringBuilder.ToString().TrimEnd(',')}", "提示 - （按 Ctrl + C 可复制）");
+                        foreach (var row in this.dgInventoryDetail.Rows.Cast<DataGridViewRow>().ToList())
+                        {
+                            if (!Skipped.Contains(row.Cells["columnIdentityCode"].Value.ToStringOrEmpty())) this.dgInventoryDetail.Rows.Remove(row);
+                        }
+                        CalcTotal();
                     }
                 }
                 else
@@ -577,13 +593,13 @@ namespace MiniERP.Inventory
                 {
                     if (e.ColumnIndex == columnQuantityIndex)
                     {
-                        // Serial-coded rows must have quantity 1, so a larger value is reset to 1.
-                        // The total below is still computed from the value parsed before the
-                        // reset.
+                        // Serial-coded rows must have quantity 1, so a larger value is reset to 1,
+                        // and the total below is computed from 1.
                         if (quantity > 1 && !string.IsNullOrWhiteSpace(dgInventoryDetail.Rows[e.RowIndex].Cells[dgInventoryDetail.Columns["columnIdentityCode"].Index].Value.ToStringOrEmpty()))
                         {
                             AppUtility.MessageBoxInformation("根据串号入库时，数量只能为“1”，系统已重置为“1”。");
                             dgInventoryDetail.Rows[e.RowIndex].Cells[columnQuantityIndex].Value = 1;
+                            quantity = 1;
                         }
                         dgInventoryDetail.Rows[e.RowIndex].Cells[columnQuantityIndex].ErrorText = string.Empty;
                     }

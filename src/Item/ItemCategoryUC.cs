@@ -79,7 +79,10 @@ namespace MiniERP.Item
 
                 }
             }
-            catch { }
+            catch (Exception ex)
+            {
+                AppUtility.MessageBoxError(ex);
+            }
         }
         protected override void Dispose(bool disposing)
         {

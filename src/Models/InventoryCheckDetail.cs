@@ -124,14 +124,10 @@ namespace MiniERP.Models
                 }
                 else
                 {
-                    // Reads the previous status before it is replaced, so for other codes such as
-                    // "P" the description becomes the old code (or null on first set), not a text
-                    // for the new one.
-                    this.statusDescription = this.Status;
+                    // Any other code, such as "P", is a check in progress.
+                    this.statusDescription = "正在盘点";
                 }
 
-                // Stored after the description is worked out, which is why the branch above sees
-                // the old value.
                 this.status = value;
             }
         }

@@ -104,7 +104,7 @@ namespace MiniERP.Models
                            WarehouseName = this.WarehouseName,
                            RelatedPartyName = this.RelatedPartyName,
                            IdentityCode = this.IdentityCode,
-                           Identities = this.Identities
+                           Identities = this.Identities == null ? null : new List<Identity>(this.Identities)
                        };
         }
     }
@@ -365,7 +365,7 @@ namespace MiniERP.Models
             {
                 if (string.IsNullOrWhiteSpace(this.OrderMemo))
                 {
-                    return string.Empty;
+                    return this.DetailMemo ?? string.Empty;
                 }
                 else
                 {

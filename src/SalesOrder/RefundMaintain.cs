@@ -93,6 +93,7 @@ namespace MiniERP.SalesOrder
                 decimal totalRefundAmount = 0m;
                 decimal totalMargin = 0m;
                 decimal totalRefundMargin = 0m;
+                var countedOrders = new HashSet<string>();
                 // The interpolated true is written as "True", so the server receives
                 // includeDetail=True. The details loaded here are what the selection handler shows
                 // later, without a second request.
@@ -109,13 +110,15 @@ namespace MiniERP.SalesOrder
                         this.dgSalesRufund.Rows.Add(grdrow);
                         num++;
 
-                        // Sales and margin totals come from each refund's own order. If two
-                        // refunds point at the same order, that order is counted twice. Every
-                        // refund must carry its SalesOrder, or the loop throws and the error box
-                        // is shown.
-                        totalAmount += refund.SalesOrder.ActualPaid;        //计算销售总金额
+                        // Sales and margin totals come from each refund's own order, counted once
+                        // even when several refunds point at it. Every refund must carry its
+                        // SalesOrder, or the loop throws and the error box is shown.
+                        if (countedOrders.Add(refund.SalesOrder.OrderId))
+                        {
+                            totalAmount += refund.SalesOrder.ActualPaid;    //计算销售总金额
+                            totalMargin += refund.SalesOrder.TotalMargin;   //计算订单总毛利
+                        }
                         totalRefundAmount += refund.ActualRefund;           //计算退货总金额
-                        totalMargin += refund.SalesOrder.TotalMargin;       //计算订单总毛利
                         totalRefundMargin += refund.TotalMargin;            //计算退货总毛利
                     }
 
@@ -246,6 +249,8 @@ namespace MiniERP.SalesOrder
             if (e.Button == MouseButtons.Right)
             {
                 info = this.dgSalesRufund.HitTest(e.X, e.Y);
+                // The menu of the previous right click is released before it is replaced.
+                this.dgSalesRufund.ContextMenuStrip?.Dispose();
                 if (info.Type == DataGridViewHitTestType.Cell)
                 {
                     // CurrentRow is null when the grid has no current row, and this line would

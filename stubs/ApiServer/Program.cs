@@ -55,12 +55,12 @@ app.Use(async (context, next) =>
 LoginInfo Caller(HttpContext context) => (LoginInfo)context.Items["user"];
 
 app.MapGet("api/Users/Login", (HttpContext c) => Caller(c));
-app.MapGet("api/Users/UpdatePassword", (HttpContext c, string oldPassword, string newPassword) =>
+app.MapPost("api/Users/UpdatePassword", (HttpContext c, Dictionary<string, string> change) =>
 {
     var user = Caller(c);
-    if (user.Password != oldPassword) return Results.Json("");
-    user.Password = newPassword;
-    return Results.Json(newPassword);
+    if (user.Password != change.GetValueOrDefault("oldPassword")) return Results.Json("");
+    user.Password = change["newPassword"];
+    return Results.Json(user.Password);
 });
 
 app.MapGet("api/Configs/Get", () => db.Configs);

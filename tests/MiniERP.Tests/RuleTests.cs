@@ -59,6 +59,9 @@ namespace MiniERP.Tests
             Assert.True(AppUtility.CompareType<Warehouse>(null, null));
             Assert.False(AppUtility.CompareType(new Warehouse(), null));
             Assert.False(AppUtility.CompareType(new object(), new object()));
+            Func<string, Models.Inventory> stock = code => new Models.Inventory { Identities = new List<Identity> { new Identity { IdentityCode = code } } };
+            Assert.True(AppUtility.CompareType(stock("1"), stock("1")));
+            Assert.False(AppUtility.CompareType(stock("1"), stock("2")));
         }
 
         [Fact]
@@ -93,7 +96,7 @@ namespace MiniERP.Tests
             var merge = new SalesOrderDetailMerge { UnitPrice = 12.5m, UnitCost = 10, Qty = 4, OrderMemo = "单", DetailMemo = "明细" };
             Assert.Equal(10m, merge.TotalMargin);
             Assert.Equal("单; 明细", merge.Memo);
-            Assert.Equal("", new SalesOrderDetailMerge { DetailMemo = "明细" }.Memo);
+            Assert.Equal("明细", new SalesOrderDetailMerge { DetailMemo = "明细" }.Memo);
             Assert.Equal(30m, new SalesOrderSearch { DebtAmount = 50, Repayment = 20 }.DebtUnpaid);
             Assert.Equal(-10m, new SalesOrderSearch { ActualPaid = 90, TotalCost = 100 }.TotalMargin);
             Assert.Equal(25m, new SalesOrderStat { Amount = 125, TotalCost = 100 }.Margin);
@@ -130,6 +133,11 @@ namespace MiniERP.Tests
                 Ui.Call(box, "OnLeave", EventArgs.Empty);
                 Assert.Equal("2024-01-16", box.Text);
                 Assert.Equal(Color.Black, box.ForeColor);
+                // Typed text skips the setter; a typed date with separators is left as it is.
+                box.Text = "";
+                box.SelectedText = "2024-1-5";
+                Ui.Call(box, "OnLeave", EventArgs.Empty);
+                Assert.Equal("2024-1-5", box.Text);
 
                 Assert.Equal("10:30:00", new MyTextBox { Format = FormatType.Time, Text = "2024-01-15 10:30" }.Text);
                 Assert.Equal(Color.Red, new MyTextBox { Format = FormatType.Integer, Text = "12a" }.ForeColor);

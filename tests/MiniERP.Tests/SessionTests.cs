@@ -166,6 +166,10 @@ namespace MiniERP.Tests
                 Ui.Click(Ui.Get<Button>(report, "btSearch"));
                 await Ui.Until(() => grid.Rows.Count == 1, "yesterday's detail");
                 Assert.Equal("SO003", grid.Rows[0].Cells["ColumnOrderId"].Value);
+
+                // A customer name holding '&' is sent as one value.
+                var filter = new SalesOrder.Helper.OrderFilter { BeginTime = DateTime.Today.AddDays(-1), EndTime = DateTime.Today.AddDays(1), CustomerName = "&孙七" };
+                Assert.Equal(new[] { "SO003" }, (await new SalesOrder.Helper.OrderHelper().GetOrder(filter)).Select(o => o.OrderId));
             });
         }
 
@@ -243,6 +247,8 @@ namespace MiniERP.Tests
                 await Ui.Said("删除成功");
                 Assert.Contains(Ui.Messages, m => m.Contains("确定要删除“银卡会员”的会员类型吗？"));
                 await Ui.Until(() => grid.Rows.Count == 2, "the list without it");
+                // The deleted type can't be deleted or updated again: the form is back to adding.
+                Assert.Equal(new object[] { "添加", false, "" }, new object[] { submit.Text, Ui.Get<Button>(form, "btnDelete").Enabled, name.Text });
             });
         }
 
@@ -285,8 +291,9 @@ namespace MiniERP.Tests
                 form.Show();
                 var grid = Grid(form, "dgSalesRufund");
                 Ui.Click(Ui.Get<Button>(form, "btSelectOrder"));
-                await Ui.Until(() => grid.Rows.Count == 2, "the refunds");
-                Assert.Equal(new[] { "2", "82.00", "19.00", "26.00", "-5.00" },
+                await Ui.Until(() => grid.Rows.Count == 3, "the refunds");
+                // SO001 has two refunds, and its sales and margin count once.
+                Assert.Equal(new[] { "3", "82.00", "24.00", "26.00", "-7.00" },
                     new[] { "txtOrderCount", "txtTotalAmount", "txtTotalRefundAmount", "txtTotalMargin", "txtTotalRefundMargin" }.Select(n => Ui.Get<TextBox>(form, n).Text));
 
                 var details = Grid(form, "dgSalesRufundDetail");
@@ -300,7 +307,7 @@ namespace MiniERP.Tests
                 Ui.Call(form, "dgSalesRufund_MouseDown", grid, new MouseEventArgs(MouseButtons.Right, 1, cell.X + 2, cell.Y + 2, 0));
                 Ui.Call(grid.ContextMenuStrip.Items["menuDeleteRefund"], "OnClick", EventArgs.Empty);
                 await Ui.Said("删除成功");
-                await Ui.Until(() => grid.Rows.Count == 1 && Ui.Get<TextBox>(form, "txtOrderCount").Text == "1", "the list without it");
+                await Ui.Until(() => grid.Rows.Count == 2 && Ui.Get<TextBox>(form, "txtOrderCount").Text == "2", "the list without it");
             });
         }
 
@@ -321,17 +328,16 @@ namespace MiniERP.Tests
                 EventHandler<EventArgs> handler = (sender, e) => changed++;
                 App_Helper.Config.Changed += handler;
                 config.PrintTitle = "测试标题";
-                config.Save();
+                // A refused save reaches the caller and raises no change.
+                var password = ApiHelper.LoginInfo.Password;
+                ApiHelper.LoginInfo.Password = "wrong";
+                await Assert.ThrowsAnyAsync<Exception>(() => config.Save());
+                ApiHelper.LoginInfo.Password = password;
+                Assert.Equal(0, changed);
+                await config.Save();
                 App_Helper.Config.Changed -= handler;
                 Assert.Equal(1, changed);
-                // Save posts without waiting, so the stored rows are read until they arrive.
-                List<Models.Config> stored;
-                do
-                {
-                    await Task.Delay(50);
-                    stored = await ApiHelper.GetAsync<List<Models.Config>>("api/Configs/Get", false);
-                }
-                while (!stored.Any(c => c.ConfigName == "PrintTitle"));
+                var stored = await ApiHelper.GetAsync<List<Models.Config>>("api/Configs/Get", false);
                 Assert.Equal("测试标题", stored.Single(c => c.ConfigName == "PrintTitle").ConfigValue);
                 Assert.Equal("", stored.Single(c => c.ConfigName == "OrderType").ConfigValue);
                 Assert.DoesNotContain(stored, c => c.ConfigName == "BrandList" || c.ConfigName == "Instance");

@@ -18,6 +18,7 @@ namespace MiniERP.Tests
     public class StockTests
     {
         private const string Serial = "860000000000002";
+        private const string SecondSerial = "860000000000003";
 
         private static List<string> ItemIds(DataGridView grid)
         {
@@ -251,24 +252,38 @@ namespace MiniERP.Tests
                 Assert.Equal(1, stock.Grid.Rows.Count);
                 Assert.Equal("24.00元 （贰拾肆元整）", stock.Total);
 
+                // The remembered quantity doesn't apply to a serial code, nor does an edited one.
+                await stock.Add(SecondSerial, () => stock.Grid.Rows.Count == 2);
+                Assert.Equal(1, stock.Cell(1, "columnQuantity"));
+                stock.Grid.Rows[1].Cells["columnQuantity"].Value = "3";
+                Ui.Call(stock.Form, "dgInventoryDetail_CellEndEdit", stock.Grid, new DataGridViewCellEventArgs(stock.Grid.Columns["columnQuantity"].Index, 1));
+                await Ui.Said("数量只能为“1”");
+                Assert.Equal("30.00元 （叁拾元整）", stock.Total);
+
                 stock.Menu(0, "menuDeleteDetailSetup");
                 stock.Answers.Enqueue(Tuple.Create("", "6", false));
-                await stock.Add(Serial, () => stock.Grid.Rows.Count == 2);
-                Assert.Equal(new object[] { 1, Serial }, new[] { "columnQuantity", "columnIdentityCode" }.Select(c => stock.Grid.Rows[1].Cells[c].Value));
-                Assert.Equal("5", Ui.Get<TextBox>(stock.Form, "txtTotalCount").Text);
+                await stock.Add(Serial, () => stock.Grid.Rows.Count == 3);
+                Assert.Equal(new object[] { 1, Serial }, new[] { "columnQuantity", "columnIdentityCode" }.Select(c => stock.Grid.Rows[2].Cells[c].Value));
+                Assert.Equal("6", Ui.Get<TextBox>(stock.Form, "txtTotalCount").Text);
 
                 await stock.Submit("添加成功");
-                Assert.Contains(Ui.Messages, m => m.Contains("入库总额\t：30.00元 （叁拾元整）"));
+                Assert.Contains(Ui.Messages, m => m.Contains("入库总额\t：36.00元 （叁拾陆元整）"));
                 await Ui.Until(() => stock.Grid.Rows.Count == 0, "the page cleared");
+                // Both serial codes at one price make one record, apart from the plain row's.
                 var logs = await ApiHelper.GetAsync<List<InventoryTransferLog>>("api/Inventories/TransferLog?itemId=ZN0001");
-                Assert.Contains(logs, l => l.Identities == Serial && l.TransferCount == 5);
+                Assert.Contains(logs, l => l.Identities == SecondSerial + "," + Serial && l.TransferCount == 2);
+                Assert.Contains(logs, l => l.Identities == "" && l.TransferCount == 4);
 
-                // The same serial code again is skipped by the server and the row stays.
+                // The same serial code again is skipped by the server and its row stays; the
+                // other row is inserted and leaves the page.
+                stock.Answers.Enqueue(Tuple.Create("1", "5", false));
+                await stock.Add("PJ0001", () => stock.Grid.Rows.Count == 1);
                 stock.Answers.Enqueue(Tuple.Create("", "6", false));
-                await stock.Add(Serial, () => stock.Grid.Rows.Count == 1);
+                await stock.Add(Serial, () => stock.Grid.Rows.Count == 2);
                 await stock.Submit("下面串号已存在");
                 Assert.Contains(Ui.Messages, m => m.Contains(Serial));
                 Assert.Equal(1, stock.Grid.Rows.Count);
+                Assert.Equal(Serial, stock.Cell(0, "columnIdentityCode"));
 
                 // Two rows with one serial code stop the submit before anything is sent.
                 stock.Answers.Enqueue(Tuple.Create("", "6", false));
@@ -276,8 +291,16 @@ namespace MiniERP.Tests
                 await stock.Submit("存在重复的串码");
                 Assert.Equal(2, stock.Grid.Rows.Count);
 
+                var menu = stock.Grid.ContextMenuStrip;
                 stock.Menu(1, "menuDeleteDetail");
                 Assert.Equal(1, stock.Grid.Rows.Count);
+                Assert.True(menu.IsDisposed);
+
+                // Closed before it focuses its search box, the window ends quietly.
+                var closed = new Inventory.InventoryBatchAdd();
+                closed.Show();
+                closed.Close();
+                await Task.Delay(300);
             });
         }
 

@@ -80,20 +80,19 @@ namespace MiniERP.SalesOrder.Helper
         /// <returns>按查询条件返回的订单信息</returns>
         public async Task<List<SalesOrderSearch>> GetOrder(OrderFilter filter, bool includeDetail = false)
         {
-            // Values go into the query unescaped, so a key or name holding '&', '=' or '#' shifts
-            // or cuts off later parameters.
+            // Text values are escaped, so a key or name holding '&', '=' or '#' stays one value.
             string url = string.Format("api/SalesOrder/Get?begin={0}&end={1}&key={2}&orderType={3}&seller={4}&customerId={5}&customerName={6}&inuser={7}&category={8}&brand={9}&specification={10}&model={11}&includedetail={12}",
                 filter.BeginTime.ToString("yyyy-MM-dd"), filter.EndTime.ToString("yyyy-MM-dd"),
-                filter.SearchKey,
-                filter.OrderType,
+                Uri.EscapeDataString(filter.SearchKey ?? string.Empty),
+                Uri.EscapeDataString(filter.OrderType ?? string.Empty),
                 filter.Seller,
-                filter.CustomerId,
-                filter.CustomerName,
-                filter.InUser,
+                Uri.EscapeDataString(filter.CustomerId ?? string.Empty),
+                Uri.EscapeDataString(filter.CustomerName ?? string.Empty),
+                Uri.EscapeDataString(filter.InUser ?? string.Empty),
                 filter.Category,
-                filter.Brand,
-                filter.Specification,
-                filter.Model,
+                Uri.EscapeDataString(filter.Brand ?? string.Empty),
+                Uri.EscapeDataString(filter.Specification ?? string.Empty),
+                Uri.EscapeDataString(filter.Model ?? string.Empty),
                 includeDetail);
 
             var orders = await ApiHelper.GetAsync<List<SalesOrderSearch>>(url, false);
