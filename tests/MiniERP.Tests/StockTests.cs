@@ -282,7 +282,7 @@ namespace MiniERP.Tests
                 await stock.Add(Serial, () => stock.Grid.Rows.Count == 2);
                 await stock.Submit("下面串号已存在");
                 Assert.Contains(Ui.Messages, m => m.Contains(Serial));
-                Assert.Equal(1, stock.Grid.Rows.Count);
+                await Ui.Until(() => stock.Grid.Rows.Count == 1, "the inserted row removed");
                 Assert.Equal(Serial, stock.Cell(0, "columnIdentityCode"));
 
                 // Two rows with one serial code stop the submit before anything is sent.
