@@ -88,7 +88,7 @@ namespace MiniERP.SalesOrder
             this.dgSalesRufundDetail.Rows.Clear();
             try
             {
-                int num = 0;
+                int refundCount = 0;
                 decimal totalAmount = 0m;
                 decimal totalRefundAmount = 0m;
                 decimal totalMargin = 0m;
@@ -97,8 +97,8 @@ namespace MiniERP.SalesOrder
                 // The interpolated true is written as "True", so the server receives
                 // includeDetail=True. The details loaded here are what the selection handler shows
                 // later, without a second request.
-                string str = $"api/SalesRefund/Get?begin={this.myDateRange1.BeginDateString}&end={this.myDateRange1.EndDateString}&includeDetail={true}";
-                List<SalesRefund> list = await ApiHelper.GetAsync<List<SalesRefund>>(str, false);
+                string url = $"api/SalesRefund/Get?begin={this.myDateRange1.BeginDateString}&end={this.myDateRange1.EndDateString}&includeDetail={true}";
+                List<SalesRefund> list = await ApiHelper.GetAsync<List<SalesRefund>>(url, false);
 
                 // Rows are built cell by cell from the column collection, so with no columns
                 // defined nothing is added and the totals are left unchanged.
@@ -108,7 +108,7 @@ namespace MiniERP.SalesOrder
                     {
                         DataGridViewRow grdrow = this.CreateSalesRefundRow(refund);
                         this.dgSalesRufund.Rows.Add(grdrow);
-                        num++;
+                        refundCount++;
 
                         // Sales and margin totals come from each refund's own order, counted once
                         // even when several refunds point at it. Every refund must carry its
@@ -123,7 +123,7 @@ namespace MiniERP.SalesOrder
                     }
 
                     // For an empty result the count shows 0 and each sum shows 0.00.
-                    this.txtOrderCount.Text = num.ToString();
+                    this.txtOrderCount.Text = refundCount.ToString();
                     this.txtTotalAmount.Text = totalAmount.ToString("0.00");
                     this.txtTotalRefundAmount.Text = totalRefundAmount.ToString("0.00");
                     this.txtTotalMargin.Text = totalMargin.ToString("0.00");
@@ -148,11 +148,9 @@ namespace MiniERP.SalesOrder
         {
             DataGridViewRow row = new DataGridViewRow();
             row.Tag = model;
-            DataGridViewCell cell;
             foreach (DataGridViewColumn column in this.dgSalesRufund.Columns)
             {
-                cell = column.CellTemplate.Clone() as DataGridViewCell;
-                row.Cells.Add(cell);
+                row.Cells.Add(column.CellTemplate.Clone() as DataGridViewCell);
             }
 
             row.Cells[0].Value = model.SalesOrder.OrderId;
@@ -185,24 +183,11 @@ namespace MiniERP.SalesOrder
                 DataGridViewRow selectedRow = this.dgSalesRufund.SelectedRows[0];
                 // This assumes Details is not null. The load request asks for details so that the
                 // list is filled.
-                IEnumerator<SalesRefundDetail> enumerator = (selectedRow.Tag as SalesRefund).Details.GetEnumerator();
-                try
+                int index = 1;
+                foreach (SalesRefundDetail detail in (selectedRow.Tag as SalesRefund).Details)
                 {
-                    int num = 1;
-                    while (enumerator.MoveNext())
-                    {
-                        SalesRefundDetail detail = enumerator.Current;
-                        DataGridViewRow row = this.CreateSalesRefundDetailRow(num, detail);
-                        this.dgSalesRufundDetail.Rows.Add(row);
-                        num++;
-                    }
-                }
-                finally
-                {
-                    if (enumerator != null)
-                    {
-                        enumerator.Dispose();
-                    }
+                    this.dgSalesRufundDetail.Rows.Add(this.CreateSalesRefundDetailRow(index, detail));
+                    index++;
                 }
             }
         }
@@ -215,11 +200,9 @@ namespace MiniERP.SalesOrder
         private DataGridViewRow CreateSalesRefundDetailRow(int index, SalesRefundDetail model)
         {
             DataGridViewRow row = new DataGridViewRow();
-            DataGridViewCell cell;
             foreach (DataGridViewColumn column in this.dgSalesRufundDetail.Columns)
             {
-                cell = column.CellTemplate.Clone() as DataGridViewCell;
-                row.Cells.Add(cell);
+                row.Cells.Add(column.CellTemplate.Clone() as DataGridViewCell);
             }
 
             row.Cells[0].Value = index;
@@ -245,10 +228,9 @@ namespace MiniERP.SalesOrder
         /// </summary>
         private void dgSalesRufund_MouseDown(object sender, MouseEventArgs e)
         {
-            DataGridView.HitTestInfo info;
             if (e.Button == MouseButtons.Right)
             {
-                info = this.dgSalesRufund.HitTest(e.X, e.Y);
+                DataGridView.HitTestInfo info = this.dgSalesRufund.HitTest(e.X, e.Y);
                 // The menu of the previous right click is released before it is replaced.
                 this.dgSalesRufund.ContextMenuStrip?.Dispose();
                 if (info.Type == DataGridViewHitTestType.Cell)
@@ -280,15 +262,12 @@ namespace MiniERP.SalesOrder
         /// </summary>
         private async void DeleteSalesRefund(object sender, EventArgs e)
         {
-            int num;
             foreach (DataGridViewRow selectedRow in this.dgSalesRufund.SelectedRows)
             {
-                SalesRefund tag = selectedRow.Tag as SalesRefund;
-                num = tag.RefundId;
+                int refundId = (selectedRow.Tag as SalesRefund).RefundId;
                 try
                 {
-                    string str = $"api/SalesRefund/Delete/{num}";
-                    await ApiHelper.GetAsync<string>(str, false);
+                    await ApiHelper.GetAsync<string>($"api/SalesRefund/Delete/{refundId}", false);
                     AppUtility.MessageBoxInformation("删除成功！");
                 }
                 catch (Exception ex)
@@ -305,7 +284,7 @@ namespace MiniERP.SalesOrder
         {
             // The begin date defaults to one month before today.
             this.myDateRange1.EnableForceDate = true;
-            this.myDateRange1.BeginDate = new DateTime?(DateTime.Today.AddMonths(-1));
+            this.myDateRange1.BeginDate = DateTime.Today.AddMonths(-1);
             // The identity-code column is hidden unless the app config enables it. Its cell is
             // still filled in each detail row.
             if (!MiniERP.App_Helper.Config.Instance.EnableIdentityCode)
