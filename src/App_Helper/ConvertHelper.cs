@@ -15,7 +15,7 @@ namespace MiniERP.App_Helper
         {
             // Only the exact text "1" is true; null, "0", "true", " 1" and any other text all come
             // back false.
-            return value == "1" ? true : false;
+            return value == "1";
         }
 
         /// <summary>
